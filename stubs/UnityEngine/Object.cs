@@ -1,0 +1,24 @@
+// Stand-in for the game engine's Object and MonoBehaviour: only the members the scripts in src/ call.
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		public string name = "";
+
+		public static void DestroyImmediate(Object obj)
+		{
+			Engine.scene.Remove(obj as MonoBehaviour);
+		}
+
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			return Engine.scene.OfType<T>().FirstOrDefault();
+		}
+	}
+
+	public class MonoBehaviour : Object
+	{
+	}
+}
