@@ -320,6 +320,7 @@ public class GameController : MonoBehaviour {
 
 		levelTime = 0;
 		curTaps = 0;
+		hintMode = false;
 	}
 
 	internal void OnGUI()
@@ -435,8 +436,8 @@ public class GameController : MonoBehaviour {
 				
 					// set sizes and textures
 					int smaller = (Screen.width > Screen.height) ? Screen.height : Screen.width;
-					// Tutorial tiles are height/8 while the game uses smaller/10*3. The check is
-					// usually true, so textures are rebuilt and then destroyed every frame.
+					// Tutorial tiles are height/8 while the game uses smaller/10*3. tileSize is reset
+					// to 0 when the textures are destroyed below, so they are rebuilt every frame.
 					if (smaller / 10 * 3 != tileSize) {
 						tileSize = Screen.height / 8;
 						tileB = new Texture2D (tileSize, tileSize);
@@ -476,10 +477,11 @@ public class GameController : MonoBehaviour {
 					}
 					GUI.color = c0;
 				
-					// These textures are destroyed after drawing, so the game screen's size check
-					// must rebuild tileB and tileW before it uses them.
+					// These textures are destroyed after drawing. tileSize is reset so that the
+					// next size check rebuilds tileB and tileW before they are used.
 					DestroyImmediate (tileB);
 					DestroyImmediate (tileW);
+					tileSize = 0;
 					break;
 				
 				case 1:
@@ -551,6 +553,7 @@ public class GameController : MonoBehaviour {
 				
 					DestroyImmediate (tileB);
 					DestroyImmediate (tileW);
+					tileSize = 0;
 					break;
 
 				case 2:
@@ -766,11 +769,12 @@ public class GameController : MonoBehaviour {
 						}
 					}
 					else {
-						// After the last level of VIII, newLevel is null and the finished board
-						// stays in place.
+						// After the last level of VIII, newLevel is null and the level menu opens.
 						Level newLevel = (levels[curDif].Count - 1 == curLevel ? (curDif == 8 ? null : levels[curDif+1][0]) : levels[curDif][curLevel+1]);
 						if (newLevel != null)
 							setLevel (newLevel);
+						else
+							levelMenuMode = true;
 
 						transitionMode = false;
 
@@ -798,6 +802,8 @@ public class GameController : MonoBehaviour {
 					tileSize = smaller / 10 * 3;
 					tileB = new Texture2D (tileSize, tileSize);
 					tileW = new Texture2D (tileSize, tileSize);
+					if (tileH != null)
+						DestroyImmediate (tileH);
 					tileH = new Texture2D (tileSize, tileSize);
 				
 					Color[] bs = new Color[tileSize*tileSize];

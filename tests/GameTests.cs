@@ -58,10 +58,13 @@ public class GameTests : IDisposable
 		Assert.Contains("remove ads", first[3]);
 		Assert.Contains(MainMenu, first[4]);
 
-		string[] next = Start(Tutorial, Back);
+		// After a level is played, the tutorial's board and then the game's are drawn again.
+		string[] next = Start(Play, Level1, Back, Back, Tutorial, Back, Play, Level1);
 		Assert.Contains(MainMenu, next[0]);
-		Assert.Contains("3 x 3 grid", next[1]);
-		Assert.Contains(MainMenu, next[2]);
+		Assert.Contains("3 x 3 grid", next[5]);
+		Assert.Contains("texture 160,980 240x240 #FFFFFF", next[5]);
+		Assert.Contains(MainMenu, next[6]);
+		Assert.Contains($"texture {Tile(0, 0)}", next[8]);
 	}
 
 	[Fact]
@@ -117,6 +120,12 @@ public class GameTests : IDisposable
 		Assert.Contains("level I  #2", screens[6]);
 		Assert.Matches("^[0-9]+,3$", File.ReadLines(prefs).Single(line => line.StartsWith("10=")).Substring(3));
 		Assert.Contains("0 moves(<color=#C0C0C0>best = 3</color>)", screens[7]);
+
+		// The last level, VIII #9, is solved by tapping every tile but the centre; then the level
+		// menu opens.
+		Saved("87=9,8");
+		string[] last = Start([Play, Next, Next, Next, Next, Next, Next, Next, TapLevel(9), .. new[] { 0, 1, 2, 3, 5, 6, 7, 8 }.Select(i => TapTile(i / 3, i % 3)), "wait 1"]);
+		Assert.Contains("level VIII\n", last[^1]);
 	}
 
 	[Fact]
@@ -143,6 +152,12 @@ public class GameTests : IDisposable
 		Assert.Contains("hint (0)", screens[4]);
 		Assert.Contains("Hints=0", File.ReadLines(prefs));
 		Assert.DoesNotContain("#FFFF00", screens[6]);
+
+		// A hint belongs to its level: the one before it does not show it.
+		Saved("10=9,1");
+		string[] other = Start(Play, TapLevel(2), Hint, Prev, "wait 0.2");
+		Assert.Contains("#FFFF00", other[3]);
+		Assert.DoesNotContain("#FFFF00", other[5]);
 	}
 
 	[Fact]

@@ -37,8 +37,11 @@ namespace UnityEngine
 			return true;
 		}
 
+		// A destroyed texture draws nothing.
 		public static void DrawTexture(Rect position, Texture image)
 		{
+			if (image != null && image.destroyed)
+				return;
 			drawn.Add("texture " + position + " " + image);
 		}
 	}

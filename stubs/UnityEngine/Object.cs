@@ -6,9 +6,11 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name = "";
+		internal bool destroyed;
 
 		public static void DestroyImmediate(Object obj)
 		{
+			obj.destroyed = true;
 			Engine.scene.Remove(obj as MonoBehaviour);
 		}
 
