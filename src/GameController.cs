@@ -222,14 +222,14 @@ public class GameController : MonoBehaviour {
 			tileGT.Apply();
 			tileGU.Apply();
 			
-			// Slot order is bronze, silver, gold, terrible, X, unplayed. The level menu reads
-			// slots by these indices. Slot 4 is created but never has its pixels set or applied.
-			levelTiles[i, 0] = tileGB;
-			levelTiles[i, 1] = tileGS;
-			levelTiles[i, 2] = tileGG;
-			levelTiles[i, 3] = tileGT;
-			levelTiles[i, 4] = tileGX;
-			levelTiles[i, 5] = tileGU;
+			// The level menu reads the slots by the same constants. The INCOMPLETE slot is created
+			// but never has its pixels set or applied; the grey DISABLED one marks a level with no result.
+			levelTiles[i, BRONZE] = tileGB;
+			levelTiles[i, SILVER] = tileGS;
+			levelTiles[i, GOLD] = tileGG;
+			levelTiles[i, TERRIBLE] = tileGT;
+			levelTiles[i, INCOMPLETE] = tileGX;
+			levelTiles[i, DISABLED] = tileGU;
 		}
 
 		adReq = new AdRequest.Builder()
@@ -703,12 +703,12 @@ public class GameController : MonoBehaviour {
 				int pad = (Screen.width - c*cubeX) / (c+1); // length of padding
 				cubeX = (int)((cubeX / 76.0) * 76);
 				
-				Texture2D tileB = levelTiles[levelMenuDif-1, 0];
-				Texture2D tileS = levelTiles[levelMenuDif-1, 1];
-				Texture2D tileG = levelTiles[levelMenuDif-1, 2];
-				Texture2D tileT = levelTiles[levelMenuDif-1, 3];
-				Texture2D tileX = levelTiles[levelMenuDif-1, 4];
-				Texture2D tileU = levelTiles[levelMenuDif-1, 5];
+				Texture2D tileB = levelTiles[levelMenuDif-1, BRONZE];
+				Texture2D tileS = levelTiles[levelMenuDif-1, SILVER];
+				Texture2D tileG = levelTiles[levelMenuDif-1, GOLD];
+				Texture2D tileT = levelTiles[levelMenuDif-1, TERRIBLE];
+				Texture2D tileX = levelTiles[levelMenuDif-1, INCOMPLETE];
+				Texture2D tileU = levelTiles[levelMenuDif-1, DISABLED];
 				
 				for (int y = 1; y <= r; y++)
 					for (int x = 1; x <= c; x++) {
