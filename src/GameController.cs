@@ -179,12 +179,10 @@ public class GameController : MonoBehaviour {
 							  new Color(0.6f, 0, 0.6f, 1f));
 
 			int tilePad = 10;
-			int side = 13;
 
 			// The width is split into 12 cells so that 10 tiles plus padding fit, matching the
-			// level menu's cubeX. Example: 1080 px wide gives r = 90, and p = (1080-900)/11 = 16.
+			// level menu's cubeX. Example: 1080 px wide gives r = 90.
 			int r = Screen.width / (2 + tilePad);
-			int p = (Screen.width - tilePad*r) / (tilePad + 1);
 			// Dividing by 76.0 and multiplying by 76 gives r back, only truncated toward zero.
 			r = (int)((r / 76.0) * 76);
 
@@ -859,7 +857,6 @@ public class GameController : MonoBehaviour {
 			// draw move counter
 			GUI.skin.label.fontSize = Screen.width/20;
 			GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-			TimeSpan levelTime = TimeSpan.FromSeconds(this.levelTime);
 
 			
 			// The silver check here is == difficulty+2, while the menu uses <=. A best of
@@ -948,7 +945,7 @@ public class GameController : MonoBehaviour {
 					// they may come from different plays.
 					PlayerPrefs.SetString(levels[curDif][curLevel].difficulty + ""+levels[curDif][curLevel].number, 
 					                      ""+ 
-					                      (pastTime > (int)this.levelTime ? (int)this.levelTime : pastTime) + "," +
+					                      (pastTime > (int)levelTime ? (int)levelTime : pastTime) + "," +
 					                      (pastClicks > curTaps ? curTaps : pastClicks));
 					
 					PlayerPrefs.Save();
