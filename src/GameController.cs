@@ -178,41 +178,41 @@ public class GameController : MonoBehaviour {
 							  difficulty == 7 ? Color.magenta :
 							  new Color(0.6f, 0, 0.6f, 1f));
 
-			int tilePad = 10;
+			int centerCols = 10;
 
-			// The width is split into 12 cells so that 10 tiles plus padding fit, matching the
-			// level menu's cubeX. Example: 1080 px wide gives r = 90.
-			int r = Screen.width / (2 + tilePad);
-			// Dividing by 76.0 and multiplying by 76 gives r back, only truncated toward zero.
-			r = (int)((r / 76.0) * 76);
+			// The width is split into 12 cells so that 10 tiles plus padding fit, as in the level
+			// menu. Example: 1080 px wide gives cubeX = 90.
+			int cubeX = Screen.width / (2 + centerCols);
+			// Dividing by 76.0 and multiplying by 76 gives cubeX back, only truncated toward zero.
+			cubeX = (int)((cubeX / 76.0) * 76);
 
 			// generate textures
-			Texture2D tileGB = new Texture2D(r, r);
-			Texture2D 	tileGS = new Texture2D(r, r),
-						tileGG = new Texture2D(r, r),
-						tileGT = new Texture2D(r, r),
-						tileGX = new Texture2D(r, r),
-						tileGU = new Texture2D(r, r);
+			Texture2D tileGB = new Texture2D(cubeX, cubeX);
+			Texture2D 	tileGS = new Texture2D(cubeX, cubeX),
+						tileGG = new Texture2D(cubeX, cubeX),
+						tileGT = new Texture2D(cubeX, cubeX),
+						tileGX = new Texture2D(cubeX, cubeX),
+						tileGU = new Texture2D(cubeX, cubeX);
 						
 
 			// Each tile is a border in the difficulty colour with a medal-coloured fill. The left
 			// and bottom border is width/500 px and the right and top is width/300 px. Example: at
 			// 1080 px wide these are 2 and 3.
-			for (int x = 0; x < r; x++)
-				for (int y = 0; y < r; y++)
-					tileGG.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < r - Screen.width / 300 && y < r - Screen.width / 300 ? new Color(1, 0.8431372549f, 0, 1) : difColor) : difColor);
-			for (int x = 0; x < r; x++)
-				for (int y = 0; y < r; y++)
-					tileGS.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < r - Screen.width / 300 && y < r - Screen.width / 300 ? new Color(0.7882352941f, 0.7529411765f, 0.7333333333f, 1) : difColor) : difColor);
-			for (int x = 0; x < r; x++)
-				for (int y = 0; y < r; y++)
-					tileGB.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < r - Screen.width / 300 && y < r - Screen.width / 300 ? new Color(0.7098039216f, 0.6509803922f, 0.2588235294f, 1) : difColor) : difColor);
-			for (int x = 0; x < r; x++)
-				for (int y = 0; y < r; y++)
-					tileGT.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < r - Screen.width / 300 && y < r - Screen.width / 300 ? Color.red : difColor) : difColor);
-			for (int x = 0; x < r; x++)
-				for (int y = 0; y < r; y++)
-					tileGU.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < r - Screen.width / 300 && y < r - Screen.width / 300 ? new Color(0.3764705882f, 0.3764705882f, 0.3764705882f, 1) : difColor) : difColor);
+			for (int x = 0; x < cubeX; x++)
+				for (int y = 0; y < cubeX; y++)
+					tileGG.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < cubeX - Screen.width / 300 && y < cubeX - Screen.width / 300 ? new Color(1, 0.8431372549f, 0, 1) : difColor) : difColor);
+			for (int x = 0; x < cubeX; x++)
+				for (int y = 0; y < cubeX; y++)
+					tileGS.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < cubeX - Screen.width / 300 && y < cubeX - Screen.width / 300 ? new Color(0.7882352941f, 0.7529411765f, 0.7333333333f, 1) : difColor) : difColor);
+			for (int x = 0; x < cubeX; x++)
+				for (int y = 0; y < cubeX; y++)
+					tileGB.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < cubeX - Screen.width / 300 && y < cubeX - Screen.width / 300 ? new Color(0.7098039216f, 0.6509803922f, 0.2588235294f, 1) : difColor) : difColor);
+			for (int x = 0; x < cubeX; x++)
+				for (int y = 0; y < cubeX; y++)
+					tileGT.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < cubeX - Screen.width / 300 && y < cubeX - Screen.width / 300 ? Color.red : difColor) : difColor);
+			for (int x = 0; x < cubeX; x++)
+				for (int y = 0; y < cubeX; y++)
+					tileGU.SetPixel(x, y, (x > Screen.width / 500 && y > Screen.width / 500) ? (x < cubeX - Screen.width / 300 && y < cubeX - Screen.width / 300 ? new Color(0.3764705882f, 0.3764705882f, 0.3764705882f, 1) : difColor) : difColor);
 					
 			tileGB.Apply();
 			tileGS.Apply();
@@ -694,11 +694,11 @@ public class GameController : MonoBehaviour {
 				// draw all golds, draw red for unfinished
 				int level = 0;
 			
-				int c = 10; //centerCols
-				int r = 13; //maxRows
+				int centerCols = 10;
+				int maxRows = 13;
 				
-				int cubeX = Screen.width/(2+c); // box size w/ padding
-				int pad = (Screen.width - c*cubeX) / (c+1); // length of padding
+				int cubeX = Screen.width/(2+centerCols); // box size w/ padding
+				int pad = (Screen.width - centerCols*cubeX) / (centerCols+1); // length of padding
 				cubeX = (int)((cubeX / 76.0) * 76);
 				
 				Texture2D tileB = levelTiles[levelMenuDif-1, BRONZE];
@@ -708,8 +708,8 @@ public class GameController : MonoBehaviour {
 				Texture2D tileX = levelTiles[levelMenuDif-1, INCOMPLETE];
 				Texture2D tileU = levelTiles[levelMenuDif-1, DISABLED];
 				
-				for (int y = 1; y <= r; y++)
-					for (int x = 1; x <= c; x++) {
+				for (int y = 1; y <= maxRows; y++)
+					for (int x = 1; x <= centerCols; x++) {
 						// Stops when a difficulty has fewer than 130 (10×13) levels. Any levels
 						// beyond 130 would not be drawn.
 						if (level == levels[levelMenuDif].Count)
