@@ -84,9 +84,6 @@ public class GameController : MonoBehaviour {
 		{
 			Level l = new Level();
 			bool[,] colors = new bool[3,3];
-			// This only counts black tiles. The stored difficulty comes from solve below, which is
-			// the fewest taps needed.
-			int difficulty = 0;
 			for (int j = 0; j <= 8; j++)
 			{
 				// Bit j of i marks tile j as black, row-major: row j/3, column j%3. Example: i = 5
@@ -94,7 +91,6 @@ public class GameController : MonoBehaviour {
 				if ((i & (0x01 << j)) != 0)
 				{
 					colors[j / 3, j % 3] = true;
-					difficulty++;
 				}
 			}
 			l.tileColors = colors;
@@ -705,7 +701,6 @@ public class GameController : MonoBehaviour {
 				Texture2D tileS = levelTiles[levelMenuDif-1, SILVER];
 				Texture2D tileG = levelTiles[levelMenuDif-1, GOLD];
 				Texture2D tileT = levelTiles[levelMenuDif-1, TERRIBLE];
-				Texture2D tileX = levelTiles[levelMenuDif-1, INCOMPLETE];
 				Texture2D tileU = levelTiles[levelMenuDif-1, DISABLED];
 				
 				for (int y = 1; y <= maxRows; y++)
