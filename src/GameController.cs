@@ -741,7 +741,7 @@ public class GameController : MonoBehaviour {
 			
 				int matrixTop = Screen.height - ((tileSize*10) / 3);
 			
-				float xScale = 0.7f;
+				float yScale = 0.7f;
 			
 				if (transitionMode) {
 					// Blink sequence of about 0.6 s: black on 0-0.1, 0.2-0.3 and 0.4-0.5, white
@@ -749,14 +749,14 @@ public class GameController : MonoBehaviour {
 					if (transitionTime <= 0.1f || ((transitionTime >= 0.2f) && (transitionTime <= 0.3f)) || ((transitionTime >= 0.4f) && (transitionTime <= 0.5f))) {
 						for (int x = 0; x < 3; x++) {
 							for (int y = 0; y < 3; y++) {
-							    Rect r = new Rect (tileSize / 3 / 4 * (x + 1) + tileSize * x, matrixTop * xScale + tileSize / 3 / 4 * (y + 1) + tileSize * y, tileSize, tileSize);
+							    Rect r = new Rect (tileSize / 3 / 4 * (x + 1) + tileSize * x, matrixTop * yScale + tileSize / 3 / 4 * (y + 1) + tileSize * y, tileSize, tileSize);
 							GUI.DrawTexture (r, tileB);
 							}
 						}
 					} else if (transitionTime <= 0.5f) {
 						for (int x = 0; x < 3; x++) {
 							for (int y = 0; y < 3; y++) {
-							    Rect r = new Rect (tileSize / 3 / 4 * (x + 1) + tileSize * x, matrixTop * xScale + tileSize / 3 / 4 * (y + 1) + tileSize * y, tileSize, tileSize);
+							    Rect r = new Rect (tileSize / 3 / 4 * (x + 1) + tileSize * x, matrixTop * yScale + tileSize / 3 / 4 * (y + 1) + tileSize * y, tileSize, tileSize);
 							GUI.DrawTexture (r, tileW);
 							}
 						}
@@ -831,7 +831,7 @@ public class GameController : MonoBehaviour {
 			if (backL == null || PlayerPrefs.GetString (""+backL.difficulty+backL.number) == int.MaxValue+","+int.MaxValue) {
 				GUI.enabled = false;
 			}
-			if (GUI.Button (new Rect (5, xScale*matrixTop/8, Screen.width/4, xScale*matrixTop*6/8), "PREV")) {
+			if (GUI.Button (new Rect (5, yScale*matrixTop/8, Screen.width/4, yScale*matrixTop*6/8), "PREV")) {
 					setLevel (backL);
 				}
 
@@ -839,7 +839,7 @@ public class GameController : MonoBehaviour {
 			if (forwardL == null || PlayerPrefs.GetString (""+levels[curDif][curLevel].difficulty+levels[curDif][curLevel].number) == int.MaxValue+","+int.MaxValue) {
 				GUI.enabled = false;
 			}
-				if (GUI.Button (new Rect (Screen.width-5- Screen.width/4, xScale*matrixTop/8, Screen.width/4, xScale*matrixTop*6/8), "NEXT")) {
+				if (GUI.Button (new Rect (Screen.width-5- Screen.width/4, yScale*matrixTop/8, Screen.width/4, yScale*matrixTop*6/8), "NEXT")) {
 					setLevel (forwardL);
 				}
 			GUI.enabled = true;
@@ -856,9 +856,9 @@ public class GameController : MonoBehaviour {
 			
 			// The silver check here is == difficulty+2, while the menu uses <=. A best of
 			// difficulty+1 falls through to the bronze colour.
-			GUI.Label(new Rect(Screen.width / 4 + 10, 10, Screen.width / 2 - 20, xScale*matrixTop/3), 				curTaps + (curTaps == 1 ? " move" : " moves") + (levels[curDif][curLevel].bestClicks == int.MaxValue ? "" : (levels[curDif][curLevel].bestClicks == levels[curDif][curLevel].difficulty ? "(<color=#FFD700>best = " : (levels[curDif][curLevel].bestClicks == levels[curDif][curLevel].difficulty + 2 ? "(<color=#C0C0C0>best = " : (levels[curDif][curLevel].bestClicks <= levels[curDif][curLevel].difficulty + 4 ? "(<color=#B5A642>best = " : "(best = <color=red>"))) + levels[curDif][curLevel].bestClicks + "</color>)"));
+			GUI.Label(new Rect(Screen.width / 4 + 10, 10, Screen.width / 2 - 20, yScale*matrixTop/3), 				curTaps + (curTaps == 1 ? " move" : " moves") + (levels[curDif][curLevel].bestClicks == int.MaxValue ? "" : (levels[curDif][curLevel].bestClicks == levels[curDif][curLevel].difficulty ? "(<color=#FFD700>best = " : (levels[curDif][curLevel].bestClicks == levels[curDif][curLevel].difficulty + 2 ? "(<color=#C0C0C0>best = " : (levels[curDif][curLevel].bestClicks <= levels[curDif][curLevel].difficulty + 4 ? "(<color=#B5A642>best = " : "(best = <color=red>"))) + levels[curDif][curLevel].bestClicks + "</color>)"));
 			GUI.skin.label.fontSize = Screen.width / 25;
-			GUI.Label (new Rect (Screen.width / 4 + 10, xScale*matrixTop/3-10, Screen.width / 2 - 20, xScale*matrixTop/3),    "level " + (curDif == 1 ? 	"I" : 
+			GUI.Label (new Rect (Screen.width / 4 + 10, yScale*matrixTop/3-10, Screen.width / 2 - 20, yScale*matrixTop/3),    "level " + (curDif == 1 ? 	"I" : 
 			                                                                                                        curDif == 2 ? 	"II" : 
 			                                                                                                        curDif == 3 ? 	"III" : 
 			                                                                                                        curDif == 4 ? 	"IV" : 
@@ -867,7 +867,7 @@ public class GameController : MonoBehaviour {
 			                                                                                                        curDif == 7 ? 	"VII" : 
 			                                                                                                        		"VIII") + "  #" + (curLevel+1));
 
-			Rect hintButton = new Rect(Screen.width / 4 + 10, xScale*matrixTop/3 * 2 - 10, Screen.width / 2 - 20, xScale*matrixTop/3);			
+			Rect hintButton = new Rect(Screen.width / 4 + 10, yScale*matrixTop/3 * 2 - 10, Screen.width / 2 - 20, yScale*matrixTop/3);			
 			GUI.Label (hintButton, "hint (" + hintsRemain + ")");
 			Color c44 = GUI.color;
 			GUI.color = new Color (1, 1, 1, 0f);
@@ -887,7 +887,7 @@ public class GameController : MonoBehaviour {
 			// draw game matrix and bind touching such that when it's clicked, matrix is toggled and then checked for all white
 			for (int x = 0; x < 3; x++) {
 				for (int y = 0; y < 3; y++) {
-					Rect r = new Rect (tileSize / 3 / 4 * (x + 1) + tileSize * x, matrixTop * xScale + tileSize / 3 / 4 * (y + 1) + tileSize * y, tileSize, tileSize);
+					Rect r = new Rect (tileSize / 3 / 4 * (x + 1) + tileSize * x, matrixTop * yScale + tileSize / 3 / 4 * (y + 1) + tileSize * y, tileSize, tileSize);
 					// hintTime-(int)hintTime < 0.5 makes the hinted tile flash yellow for half of
 					// each second. The hint index is x*3+y, matching solve's i/3 and i%3 mapping.
 					GUI.DrawTexture (r, (hintMode && x*3+y == hintSquare && hintTime-(int)hintTime < 0.5 ? tileH : (tileColors[x,y] ? tileB : tileW)));
